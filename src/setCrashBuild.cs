@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// ExecuteInEditMode makes Update run in the editor, so setting SetCrash applies the setup without
+/// entering play mode.
+/// </summary>
+[ExecuteInEditMode]
+public class setCrashBuild : MonoBehaviour {
+    //Вставить материал разрушенного объекта
+    public Material crashMaterialSet;
+
+    //Вставить эффект при разрушении объекта
+    public GameObject[] particlePrefabsSet;
+
+    public bool SetCrash = false;
+
+    /// <summary>
+    /// All the setup below repeats on every Update call for as long as SetCrash stays true.
+    /// </summary>
+    void Update() {
+        if (SetCrash) {
+            GameObject trigger;
+            GameObject effectPoint;
+
+            // Only direct children are processed; deeper descendants get no trigger.
+            foreach (Transform child in transform) {
+                //Поставить скрипт
+                child.gameObject.AddComponent<CrashableMaterialReplace>();
+
+                //создать триггер для чайлда
+                trigger = new GameObject("trigger");
+                effectPoint = new GameObject("effect_point");
+
+                //Поставить компонент
+                trigger.gameObject.AddComponent<BoxCollider>();
+                trigger.gameObject.AddComponent<CrashTriggerCollision>();
+
+                //Настроить триггер
+                BoxCollider boxCollider = trigger.GetComponent<BoxCollider>();
+                // Every child must have a MeshRenderer, otherwise the bounds read below throws.
+                MeshRenderer chieldMesh = child.GetComponent<MeshRenderer>();
+                // Renderer bounds are a world-space axis-aligned box, so a rotated or scaled child
+                // gets a box that does not follow its local shape.
+                boxCollider.size = chieldMesh.bounds.size;
+                boxCollider.isTrigger = true;
+                trigger.transform.parent = child.gameObject.transform;
+                // Zero local position puts the box at the child's pivot, not at its bounds centre.
+                trigger.transform.localPosition = new Vector3(0, 0, 0);
+
+                //Создать эффект
+                effectPoint.transform.parent = child.gameObject.transform;
+                effectPoint.transform.localPosition = new Vector3(0, 0, 0);
+
+                //Устанавливаем точку эффекта
+                child.GetComponent<CrashableMaterialReplace>().effectPoint = effectPoint.transform;
+
+                //Устанавливаем материал разрушенного объекта
+                child.GetComponent<CrashableMaterialReplace>().crashMaterial = crashMaterialSet;
+
+                //Устанавливаем эффект
+                child.GetComponent<CrashableMaterialReplace>().particlePrefabs = particlePrefabsSet;
+
+                //Заполняем комопненты для разрушения
+                CrashableObjectBase[] crashableObjectBase = {child.GetComponent<CrashableObjectBase>()};
+                trigger.GetComponent<CrashTriggerCollision>().crashableObjects = crashableObjectBase;
+            }
+        }
+    }
+}
