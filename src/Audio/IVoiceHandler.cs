@@ -1,0 +1,8 @@
+namespace Audio {
+	public interface IVoiceHandler
+	{
+		void HandleEvent();
+		void StartHandling();
+		void StopHandling();
+	}
+}

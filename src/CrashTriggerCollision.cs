@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CrashTriggerCollision : MonoBehaviour {
+    public CrashableObjectBase[] crashableObjects;
+}

@@ -1,0 +1,5 @@
+public enum EventId
+{
+    VehicleSelected,
+    TankTakeDamageNeedVoice
+}

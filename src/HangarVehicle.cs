@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HangarVehicle : MonoBehaviour
+{
+    public int Id;
+}

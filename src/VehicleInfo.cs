@@ -1,0 +1,4 @@
+public class VehicleInfo
+{
+    public string PrefabNameHangar;
+}
