@@ -69,6 +69,7 @@ public class ScriptTests
     [Fact]
     public void DamageVoiceCueSendsOncePerTenSecondsUntilStopped()
     {
+        ThreadPool.SetMinThreads(8, 8);
         int cues = 0;
         System.Action<EventId, EventInfo> count = (id, info) => cues++;
         Dispatcher.Subscribe(EventId.TankTakeDamageNeedVoice, count, 0);
