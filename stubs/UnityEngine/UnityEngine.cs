@@ -9,9 +9,7 @@ namespace UnityEngine {
     public class Object {
         public virtual string name { get; set; }
 
-        public static void Destroy(GameObject obj) {
-            foreach (Component component in obj.components.ToArray()) Call(component, "OnDestroy");
-        }
+        public static void Destroy(GameObject obj) { obj.SendMessage("OnDestroy"); }
 
         internal static void Call(Component component, string methodName) {
             component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.Invoke(component, null);
