@@ -15,10 +15,11 @@ public class setCrashBuild : MonoBehaviour {
     public bool SetCrash = false;
 
     /// <summary>
-    /// All the setup below repeats on every Update call for as long as SetCrash stays true.
+    /// SetCrash turns itself off, so the setup below runs once each time it is set.
     /// </summary>
     void Update() {
         if (SetCrash) {
+            SetCrash = false;
             GameObject trigger;
             GameObject effectPoint;
 

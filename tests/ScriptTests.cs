@@ -51,6 +51,7 @@ public class ScriptTests
 
         crashBuild.SetCrash = true;
         building.SendMessage("Update");
+        building.SendMessage("Update");
         float width = 1;
         foreach (Transform part in building.transform)
         {
@@ -59,7 +60,9 @@ public class ScriptTests
             Assert.Same(crashBuild.particlePrefabsSet, crashable.particlePrefabs);
             Assert.Same(part, crashable.effectPoint.parent);
             Transform trigger = null;
-            foreach (Transform child in part) trigger ??= child;
+            int count = 0;
+            foreach (Transform child in part) { trigger ??= child; count++; }
+            Assert.Equal(2, count);
             Assert.Equal(new Vector3(width++, 2, 3), trigger.GetComponent<BoxCollider>().size);
             Assert.True(trigger.GetComponent<BoxCollider>().isTrigger);
             Assert.Equal(new[] { crashable }, trigger.GetComponent<CrashTriggerCollision>().crashableObjects);

@@ -26,8 +26,8 @@ namespace Audio.VoiceEventHandlers {
 			var canceletionToken = cooldownTaskControl.Token;
 			Task.Factory.StartNew(() => {
 				Task.Delay(COOLDOWN_MS_DELAY).Wait();
-				if(canceletionToken.IsCancellationRequested) return;
 				lock(objectLock) {
+					if(canceletionToken.IsCancellationRequested) return;
 					isHandlingAvailable = true;
 				}
 			}, canceletionToken);
