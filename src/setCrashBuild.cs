@@ -39,10 +39,10 @@ public class setCrashBuild : MonoBehaviour {
                 //Настроить триггер
                 BoxCollider boxCollider = trigger.GetComponent<BoxCollider>();
                 // Every child must have a MeshRenderer, otherwise the bounds read below throws.
-                MeshRenderer chieldMesh = child.GetComponent<MeshRenderer>();
+                MeshRenderer childMesh = child.GetComponent<MeshRenderer>();
                 // Renderer bounds are a world-space axis-aligned box, so a rotated or scaled child
                 // gets a box that does not follow its local shape.
-                boxCollider.size = chieldMesh.bounds.size;
+                boxCollider.size = childMesh.bounds.size;
                 boxCollider.isTrigger = true;
                 trigger.transform.parent = child.gameObject.transform;
                 // Zero local position puts the box at the child's pivot, not at its bounds centre.

@@ -23,14 +23,14 @@ namespace Audio.VoiceEventHandlers {
 			Dispatcher.Send(EventId.TankTakeDamageNeedVoice, new EventInfo_SimpleEvent(), Dispatcher.EventTargetType.Local);
 			// The token is captured now, so a later StartHandling replacing the source cannot
 			// un-cancel this cooldown; a cancelled cooldown never re-enables handling.
-			var canceletionToken = cooldownTaskControl.Token;
+			var cancellationToken = cooldownTaskControl.Token;
 			Task.Factory.StartNew(() => {
 				Task.Delay(COOLDOWN_MS_DELAY).Wait();
 				lock(objectLock) {
-					if(canceletionToken.IsCancellationRequested) return;
+					if(cancellationToken.IsCancellationRequested) return;
 					isHandlingAvailable = true;
 				}
-			}, canceletionToken);
+			}, cancellationToken);
 		}
 
 		public void StartHandling() {
