@@ -46,11 +46,11 @@ public class setCrashBuild : MonoBehaviour {
                 boxCollider.isTrigger = true;
                 trigger.transform.parent = child.gameObject.transform;
                 // Zero local position puts the box at the child's pivot, not at its bounds centre.
-                trigger.transform.localPosition = new Vector3(0, 0, 0);
+                trigger.transform.localPosition = Vector3.zero;
 
                 //Создать эффект
                 effectPoint.transform.parent = child.gameObject.transform;
-                effectPoint.transform.localPosition = new Vector3(0, 0, 0);
+                effectPoint.transform.localPosition = Vector3.zero;
 
                 //Устанавливаем точку эффекта
                 child.GetComponent<CrashableMaterialReplace>().effectPoint = effectPoint.transform;
