@@ -33,8 +33,8 @@ public class setCrashBuild : MonoBehaviour {
                 effectPoint = new GameObject("effect_point");
 
                 //Поставить компонент
-                trigger.gameObject.AddComponent<BoxCollider>();
-                trigger.gameObject.AddComponent<CrashTriggerCollision>();
+                trigger.AddComponent<BoxCollider>();
+                trigger.AddComponent<CrashTriggerCollision>();
 
                 //Настроить триггер
                 BoxCollider boxCollider = trigger.GetComponent<BoxCollider>();
@@ -44,12 +44,12 @@ public class setCrashBuild : MonoBehaviour {
                 // gets a box that does not follow its local shape.
                 boxCollider.size = childMesh.bounds.size;
                 boxCollider.isTrigger = true;
-                trigger.transform.parent = child.gameObject.transform;
+                trigger.transform.parent = child;
                 // Zero local position puts the box at the child's pivot, not at its bounds centre.
                 trigger.transform.localPosition = Vector3.zero;
 
                 //Создать эффект
-                effectPoint.transform.parent = child.gameObject.transform;
+                effectPoint.transform.parent = child;
                 effectPoint.transform.localPosition = Vector3.zero;
 
                 //Устанавливаем точку эффекта

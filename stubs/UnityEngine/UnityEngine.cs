@@ -24,7 +24,6 @@ namespace UnityEngine {
         public GameObject(string name) : this() { this.name = name; }
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
 
         public void SetActive(bool value) { activeSelf = value; }
