@@ -62,8 +62,7 @@ public class setCrashBuild : MonoBehaviour {
                 child.GetComponent<CrashableMaterialReplace>().particlePrefabs = particlePrefabsSet;
 
                 //Заполняем комопненты для разрушения
-                CrashableObjectBase[] crashableObjectBase = {child.GetComponent<CrashableObjectBase>()};
-                trigger.GetComponent<CrashTriggerCollision>().crashableObjects = crashableObjectBase;
+                trigger.GetComponent<CrashTriggerCollision>().crashableObjects = new CrashableObjectBase[] {child.GetComponent<CrashableObjectBase>()};
             }
         }
     }
